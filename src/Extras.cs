@@ -1,0 +1,30 @@
+using System;
+using static On.RainWorld;
+
+/// <summary>
+/// Wraps a resource loader so it runs once, after the game's own mod init, however often that init
+/// fires.
+/// </summary>
+internal static class Extras
+{
+    static bool _initialized = false;
+    public static hook_OnModsInit WrapInit(Action<RainWorld> loadResources)
+    {
+        return new hook_OnModsInit((orig, self) => 
+        {
+            orig(self);
+            try
+            {
+                if(!_initialized)
+                {
+                    // Set before loading, so a loader that throws is not retried.
+                    _initialized = true;
+                    loadResources(self);
+                }
+            }
+            catch (Exception e)
+            {
+            }
+        });
+    }
+}
