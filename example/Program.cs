@@ -1,5 +1,4 @@
-// Does the host's part: unlocks the classes named, turns both mods on and enables the plugin, then
-// prints what the menus do with each class.
+// Plays the host, then prints what the menus do with each class.
 using System;
 using JollyCoop;
 using JollyCoop.JollyMenu;

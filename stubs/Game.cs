@@ -1,5 +1,5 @@
-// Stand-in for the host game, its engine, mod loader and hook library (On.*): only what the plugin
-// calls. A hooked method runs the plugin's hook, with the game's own code, which leaves Watcher out.
+// Stand-in for the game, its engine, mod loader and hook library (On.*), whose own code leaves
+// Watcher out: only what the plugin calls.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -28,7 +28,7 @@ public class SlugcatStats
 {
     public record Name
     {
-        public static readonly Entries values = new Entries();
+        public static readonly Entries values = new();
         readonly string value;
         public Name(string value, bool register = false)
         {
@@ -54,7 +54,7 @@ namespace Watcher
     {
         public static class SlugcatStatsName
         {
-            public static Name Watcher = new Name("Watcher");
+            public static Name Watcher = new("Watcher");
         }
     }
 }
@@ -63,7 +63,7 @@ namespace Menu
 {
     public class SlugcatSelectMenu
     {
-        public List<Name> unlocked = new List<Name>();
+        public List<Name> unlocked = new();
         public bool SlugcatUnlocked(Name name) => unlocked.Contains(name);
         public bool CheckJollyCoopAvailable(Name slugcat) => On.Menu.SlugcatSelectMenu.CheckJollyCoopAvailable((_, s) => ModManager.JollyCoop && s != SlugcatStatsName.Watcher, this, slugcat);
     }

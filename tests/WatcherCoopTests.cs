@@ -9,9 +9,9 @@ using static SlugcatStats;
 // One class, as the game's state is static.
 public class WatcherCoopTests
 {
-    static Name White = new Name("White", true);
-    static Name Watcher = new Name("Watcher", true);
-    static Name Red = new Name("Red", true);
+    static Name White = new("White", true);
+    static Name Watcher = new("Watcher", true);
+    static Name Red = new("Red", true);
     static WatcherCoopTests()
     {
         new WatcherCoop.WatcherCoop().OnEnable();
