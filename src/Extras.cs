@@ -17,13 +17,14 @@ internal static class Extras
             {
                 if(!_initialized)
                 {
-                    // Set before loading, so a loader that throws is not retried.
-                    _initialized = true;
+                    // Set once loaded, so a failed load is retried.
                     loadResources(self);
+                    _initialized = true;
                 }
             }
             catch (Exception e)
             {
+                UnityEngine.Debug.LogException(e);
             }
         });
     }

@@ -15,6 +15,10 @@ namespace BepInEx
 namespace UnityEngine
 {
     public class MonoBehaviour;
+    public static class Debug
+    {
+        public static void LogException(Exception e) => Console.Error.WriteLine(e);
+    }
 }
 
 public class RainWorld;

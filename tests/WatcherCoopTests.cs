@@ -52,16 +52,13 @@ public class WatcherCoopTests
         Assert.Null(menu.NextClass(Red));
     }
     [Fact]
-    public void WrapInitLoadsOnceAfterInitAndSwallowsItsError()
+    public void WrapInitLoadsOnceAfterInitAndRetriesAfterAnError()
     {
         var log = new List<string>();
-        var hook = Extras.WrapInit(_ =>
-        {
-            log.Add("load");
-            throw new Exception();
-        });
+        var hook = Extras.WrapInit(_ => log.Add(log.Count < 2 ? throw new Exception() : "load"));
         hook(_ => log.Add("init"), null);
         hook(_ => log.Add("init"), null);
-        Assert.Equal(new[] { "init", "load", "init" }, log);
+        hook(_ => log.Add("init"), null);
+        Assert.Equal(new[] { "init", "init", "load", "init" }, log);
     }
 }
