@@ -17,8 +17,8 @@ internal static class Extras
             {
                 if(!_initialized)
                 {
-                    // Set once loaded, so a failed load is retried.
                     loadResources(self);
+                    // Set once loaded, so a failed load is retried.
                     _initialized = true;
                 }
             }
